@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using Xunit;
 
 namespace Common.MVVM.Tests
@@ -53,7 +52,6 @@ namespace Common.MVVM.Tests
       var viewModel = new PersonViewModel();
 
       viewModel.Name = "Ann";
-      viewModel.Age = 30;
 
       Assert.Equal( "Ann", viewModel.Name);
     }
