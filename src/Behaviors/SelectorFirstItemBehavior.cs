@@ -24,7 +24,7 @@ namespace Common.MVVM.Behaviors
       // again.
       if (selector.SelectedValue is null)
       {
-        selector.SelectedValue = selector.Items.GetItemAt( 0);
+        selector.SelectedItem = selector.Items.GetItemAt( 0);
       }
     }
 
