@@ -27,8 +27,7 @@ namespace Common.MVVM
        {
          throw new ArgumentException("propertyExpression should represent access to a member");
        }
-      string name = memberExpression.Member.Name;
-      RaisePropertyChanged( name);
+      RaisePropertyChanged( memberExpression.Member.Name);
     }
   }
 }
