@@ -4,7 +4,7 @@ using System.Windows.Interactivity;
 
 namespace Common.MVVM.Behaviors
 {
-  public class ClearFocusOnClickBehavior : System.Windows.Interactivity.Behavior<FrameworkElement>
+  public class ClearFocusOnClickBehavior : Behavior<FrameworkElement>
   {
     protected override void OnAttached()
     {
@@ -16,11 +16,10 @@ namespace Common.MVVM.Behaviors
     {
       // Focus moves on to the next element in tab order, so whatever was focused loses focus when
       // the surface is clicked.
-      var tRequest = new TraversalRequest( FocusNavigationDirection.Next);
       // Nothing happens when no element has keyboard focus or the focused element is not a
       // UIElement.
       if (Keyboard.FocusedElement is UIElement keyboardFocus)
-        keyboardFocus.MoveFocus( tRequest);
+        keyboardFocus.MoveFocus( new TraversalRequest( FocusNavigationDirection.Next));
     }
 
     protected override void OnDetaching()
