@@ -8,7 +8,7 @@ namespace Common.MVVM.Behaviors
 {
   public class ProgresBarAnimateBehavior : Behavior<ProgressBar>
   {
-    private bool _IsAnimating = false;
+    private bool _isAnimating = false;
 
     protected override void OnAttached()
     {
@@ -18,14 +18,12 @@ namespace Common.MVVM.Behaviors
 
     private void OnValueChanged( object sender, RoutedPropertyChangedEventArgs<double> e)
     {
-      if ( _IsAnimating)
+      if ( _isAnimating)
         return;
 
       // Each animated frame changes Value and raises ValueChanged again. The flag keeps those
       // frames from starting new animations until Completed.
-      _IsAnimating = true;                                                // идет ли анимация (потому что может произойти сразу несколько вних, когда успевает закончить предыдущая анимация
-
-      Duration duration = new Duration(TimeSpan.FromSeconds(0.3));
+      _isAnimating = true;                                                // идет ли анимация (потому что может произойти сразу несколько вних, когда успевает закончить предыдущая анимация
 
       // With FillBehavior.Stop, the animation lets go of Value when it ends, and Value falls back
       // to its base value, which is NewValue.
@@ -33,7 +31,7 @@ namespace Common.MVVM.Behaviors
       ( 
         e.OldValue, 
         e.NewValue,
-        duration,
+        new Duration( TimeSpan.FromSeconds( 0.3)),
         FillBehavior.Stop );
       
       doubleAnimation.Completed += OnAnimationCompleted;                  // окончено но был вызван
@@ -45,7 +43,7 @@ namespace Common.MVVM.Behaviors
 
     private void OnAnimationCompleted( object sender, EventArgs e)
     {
-      _IsAnimating = false;
+      _isAnimating = false;
     }
 
 
