@@ -43,11 +43,8 @@ namespace Common.MVVM.Behaviors
       }
 
       // MoveFocus takes a TraversalRequest as its argument.         
-      if (e.Key == Key.Return)
-      {
-        // собираем запрос: “передай фокус следующему элементу”
-        tb.MoveFocus( new TraversalRequest(FocusNavigationDirection.Next));
-      }
+      // собираем запрос: “передай фокус следующему элементу”
+      tb.MoveFocus( new TraversalRequest(FocusNavigationDirection.Next));
     }
   }
 }
