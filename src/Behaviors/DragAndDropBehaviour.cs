@@ -34,14 +34,14 @@ namespace Common.MVVM.Behaviors
     /// <summary>
     /// The element also needs AllowDrop set to true to receive Drop.
     /// </summary>
-    private static void OnDrop( object s, DragEventArgs a)
+    private static void OnDrop( object sender, DragEventArgs e)
     {
       // The command is read at drop time, so a rebinding takes effect at once. A null command
       // ignores drops, and the raw IDataObject is passed.
-      var command = GetDandBehaviour( (DependencyObject) s);
-      if ( command != null && command.CanExecute( a.Data))
+      var command = GetDandBehaviour( (DependencyObject) sender);
+      if ( command != null && command.CanExecute( e.Data))
       {
-        command.Execute( a.Data);
+        command.Execute( e.Data);
       }
     }
   }
